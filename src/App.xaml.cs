@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Joins
+{
+    public partial class App : Application
+    {
+    }
+}
