@@ -21,7 +21,7 @@ namespace Joins
             Persons = new ObservableCollection<Person>(Person.BuiltPersons());
             dgPersons.ItemsSource = Persons;
 
-            Addresses = new ObservableCollection<Address>(Address.BuiltAddresses()); ;
+            Addresses = new ObservableCollection<Address>(Address.BuiltAddresses());
             dgAddresses.ItemsSource = Addresses;
         }
 
