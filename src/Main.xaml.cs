@@ -154,7 +154,7 @@ namespace Joins
                     var result8 = Persons.GroupJoin(Addresses,
                                          p => p.IdAddress,
                                          a => a.IdAddress,
-                                         (p, a) => new { MyPerson = p, Addresses = a.Select(ad => ad).ToList() })
+                                         (p, a) => new { MyPerson = p, Addresses = a.ToList() })
                                          .ToList();
 
                     TreeViewItem tviP, tviA;
@@ -184,7 +184,7 @@ namespace Joins
                     var result9 = Addresses.GroupJoin(Persons,
                                          a => a.IdAddress,
                                          p => p.IdAddress,
-                                         (a, p) => new { MyAddress = a, Persons = p.Select(ps => ps).ToList() })
+                                         (a, p) => new { MyAddress = a, Persons = p.ToList() })
                                          .ToList();
                     foreach (var loAdd in result9)
                     {
