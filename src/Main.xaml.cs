@@ -172,10 +172,7 @@ namespace Joins
                                 Header = add,
                                 Background = Brushes.Gainsboro
                             };
-                            // The parent is found as the last TreeViewItem just added, which
-                            // equals tviP only because items are added to the tree in the same
-                            // loop iteration.
-                            treePersons.Items.OfType<TreeViewItem>().Last().Items.Add(tviA);
+                            tviP.Items.Add(tviA);
                         }
                         
                     }
@@ -200,9 +197,7 @@ namespace Joins
                                 Header = pers,
                                 Background = Brushes.Gainsboro
                             };
-                            // Relies on the address node added just above being the last
-                            // TreeViewItem in treeAddresses.
-                            treeAddresses.Items.OfType<TreeViewItem>().Last().Items.Add(tviA);
+                            tviP.Items.Add(tviA);
                         }
 
                     }
