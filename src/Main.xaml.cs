@@ -157,22 +157,22 @@ namespace Joins
                                          (p, a) => new { MyPerson = p, Addresses = a.ToList() })
                                          .ToList();
 
-                    TreeViewItem tviP, tviA;
+                    TreeViewItem tviParent, tviChild;
                     foreach(var per in result8)
                     {
-                        tviP = new TreeViewItem
+                        tviParent = new TreeViewItem
                         {
                             Header = per.MyPerson
                         };
-                        treePersons.Items.Add(tviP);
+                        treePersons.Items.Add(tviParent);
                         foreach(Address add in per.Addresses)
                         {
-                            tviA = new TreeViewItem
+                            tviChild = new TreeViewItem
                             {
                                 Header = add,
                                 Background = Brushes.Gainsboro
                             };
-                            tviP.Items.Add(tviA);
+                            tviParent.Items.Add(tviChild);
                         }
                         
                     }
@@ -185,19 +185,19 @@ namespace Joins
                                          .ToList();
                     foreach (var loAdd in result9)
                     {
-                        tviP = new TreeViewItem
+                        tviParent = new TreeViewItem
                         {
                             Header = loAdd.MyAddress
                         };
-                        treeAddresses.Items.Add(tviP);
+                        treeAddresses.Items.Add(tviParent);
                         foreach (Person pers in loAdd.Persons)
                         {
-                            tviA = new TreeViewItem
+                            tviChild = new TreeViewItem
                             {
                                 Header = pers,
                                 Background = Brushes.Gainsboro
                             };
-                            tviP.Items.Add(tviA);
+                            tviParent.Items.Add(tviChild);
                         }
 
                     }
